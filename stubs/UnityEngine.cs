@@ -17,11 +17,10 @@ namespace UnityEngine
 
         public static T Instantiate<T>(T original, Transform parent) where T : Object
         {
-            var componente = original as Component;
-            var objeto = componente != null ? componente.gameObject : (GameObject)(Object)original;
+            var componente = (Component)(Object)original;
+            var objeto = componente.gameObject;
             var copia = Copiar(objeto, parent);
             copia.name = objeto.name + "(Clone)";
-            if (componente == null) return (T)(Object)copia;
             return (T)(Object)copia.componentes[objeto.componentes.IndexOf(componente)];
         }
 
@@ -50,8 +49,7 @@ namespace UnityEngine
             foreach (var obj in porDestruir)
             {
                 obj.destruido = true;
-                if (obj is GameObject objeto) objeto.transform.parent = null;
-                else if (obj is Component c) c.gameObject.componentes.Remove(c);
+                ((GameObject)obj).transform.parent = null;
             }
             porDestruir.Clear();
         }
