@@ -8,7 +8,7 @@ public class ClicV2 : MonoBehaviour
     void Start()
     {        //Obtener la informacion
         elAnimador = GetComponent<Animator>();
-        Debug.Log(elAnimador + " obtenido!"); ;
+        Debug.Log(elAnimador + " obtenido!");
     }
 
     private void OnMouseDown()
